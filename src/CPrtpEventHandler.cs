@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using PrtpEngine;
 
 unsafe class CPrtpEventHandler : IDisposable
@@ -60,7 +59,7 @@ unsafe class CPrtpEventHandler : IDisposable
         PrtpActiveXModule.FireEvent(&m_pPrtpX->m_event, 5, (int)e.PrtpState);
     }
 
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    protected virtual void Dispose(bool disposing)
     {
         if (disposing)
         {
